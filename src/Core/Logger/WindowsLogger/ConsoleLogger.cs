@@ -6,14 +6,14 @@ namespace ImprovedSetup.Core.Logger.WindowsLogger
     public class ConsoleLogger : BaseLogger
     {
         /// <summary>
-        /// Only Error goes to standard error; Exception-level messages still go to standard output.
+        /// Exception and Error go to standard error; the other levels go to standard output.
         /// </summary>
         protected override void LogInner(
             object sender,
             string message,
             LogLevelType entryType)
         {
-            if (entryType == LogLevelType.Error)
+            if (entryType == LogLevelType.Exception || entryType == LogLevelType.Error)
                 Console.Error.WriteLine(message);
             else
                 Console.WriteLine(message);

@@ -9,9 +9,8 @@ namespace ImprovedSetup.Core.Logger.WindowsLogger
     {
         private static string DateTimeFormat
         {
-            // The hh pattern is a 12-hour clock with no AM/PM marker, so 14:05 and 02:05 print the
-            // same.
-            get { return "yyyy-MMM-dd hh:mm:ss.fff"; }
+            // HH is the 24-hour clock, so 14:05 and 02:05 print apart.
+            get { return "yyyy-MMM-dd HH:mm:ss.fff"; }
         }
 
         private static string TraceException
