@@ -32,7 +32,7 @@ namespace ImprovedSetup.Language
       UpdateAlreadyInProgressStateMainState = rm.GetString("UpdateAlreadyInProgressStateMainState");
       UpdateAlreadyInProgressStateInformation = rm.GetString("UpdateAlreadyInProgressStateInformation");
       UpdateAlreadyInProgressStateAdditionalInformation = rm.GetString("UpdateAlreadyInProgressStateAdditionalInformation");
-      RunningUpdaterInformation = rm.GetString("RunningUpdaterInformation");
+      RunningUpdaterInformation = rm.GetString("RunningUpdaterMainState");
 
       InstallingAppsAnywhereMainState = rm.GetString("InstallingAppsAnywhereMainState");
       DownloadingSetupFileInformation = rm.GetString("DownloadingSetupFileInformation");
