@@ -12,6 +12,8 @@ namespace ImprovedSetup.Tests
         {
             string json = Encoding.UTF8.GetString(JsonSerializer.Serialize(new JsonVersionRequest { InstitutionId = "institution-7", Version = "4.2.1.0" }));
 
+            // A JSON body sent over the network starts with no byte order mark.
+            Assert.StartsWith("{", json);
             Assert.Contains("\"InstitutionId\":\"institution-7\"", json);
             Assert.Contains("\"Version\":\"4.2.1.0\"", json);
         }

@@ -42,7 +42,7 @@ namespace ImprovedSetup.Utilities.Json
     {
       using (var memoryStream = new MemoryStream())
       {
-        using (var streamWriter = new StreamWriter(memoryStream, Encoding.UTF8))
+        using (var streamWriter = new StreamWriter(memoryStream, new UTF8Encoding(false)))
         {
           Newtonsoft.Json.JsonSerializer.Create().Serialize(streamWriter, request);
         }
