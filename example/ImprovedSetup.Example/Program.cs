@@ -52,7 +52,7 @@ namespace ImprovedSetup.Example
       IgnoreCertificateErrorsHandler.AddServerCertificateValidationCallback();
 
       // The installed client owns this key; the setup only writes into it.
-      Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Elmerix").Close();
+      Registry.LocalMachine.CreateSubKey(RegistryConstants.ElmerixRegistryRoot).Close();
       if (!RegistryManager.RegistryManager.SaveInstitutionId(args[0]) || !RegistryManager.RegistryManager.SaveBaseUrl(args[1]))
         Log("Saving the settings in the registry failed", LogLevelType.Error);
       Console.WriteLine("InstitutionId: " + RegistryReader.ReadFromRegistry(RegistryConstants.ElmerixRegistryRoot, RegistryConstants.InstitutionId));

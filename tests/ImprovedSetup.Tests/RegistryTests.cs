@@ -19,7 +19,7 @@ namespace ImprovedSetup.Tests
                 Assert.Equal("institution-7", RegistryReader.ReadFromRegistry(RegistryConstants.ElmerixRegistryRoot, RegistryConstants.InstitutionId));
                 Assert.Equal("https://setup.test/", RegistryReader.ReadFromRegistry(RegistryConstants.ElmerixRegistryRoot, RegistryConstants.BaseUrl));
                 Assert.Null(RegistryReader.ReadFromRegistry(RegistryConstants.ElmerixRegistryRoot, "NoSuchValue"));
-                Assert.Contains(RegistryConstants.BaseUrl, RegistryReader.GetAllProperties(ElmerixKey.Name));
+                Assert.Contains(RegistryConstants.BaseUrl, RegistryReader.GetAllProperties(RegistryConstants.ElmerixRegistryRoot));
             }
         }
     }
@@ -30,25 +30,23 @@ namespace ImprovedSetup.Tests
     /// </summary>
     internal sealed class ElmerixKey : IDisposable
     {
-        public const string Name = @"SOFTWARE\Elmerix";
-
         private readonly bool existed;
         private readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
         public ElmerixKey(params string[] names)
         {
-            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(Name))
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(RegistryConstants.ElmerixRegistryRoot))
             {
                 existed = key != null;
                 foreach (string name in names)
                     values[name] = key?.GetValue(name);
             }
-            Registry.LocalMachine.CreateSubKey(Name).Close();
+            Registry.LocalMachine.CreateSubKey(RegistryConstants.ElmerixRegistryRoot).Close();
         }
 
         public void Set(string name, string value)
         {
-            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(Name, true))
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(RegistryConstants.ElmerixRegistryRoot, true))
                 key.SetValue(name, value);
         }
 
@@ -56,10 +54,10 @@ namespace ImprovedSetup.Tests
         {
             if (!existed)
             {
-                Registry.LocalMachine.DeleteSubKeyTree(Name, false);
+                Registry.LocalMachine.DeleteSubKeyTree(RegistryConstants.ElmerixRegistryRoot, false);
                 return;
             }
-            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(Name, true))
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(RegistryConstants.ElmerixRegistryRoot, true))
             {
                 foreach (KeyValuePair<string, object> value in values)
                 {
