@@ -36,8 +36,8 @@ namespace ImprovedSetup.RegistryManager
         {
           key.SetValue(property, value, RegistryValueKind.String);
           key.Close();
+          return true;
         }
-        return true;
       }
       catch (Exception) { }
 

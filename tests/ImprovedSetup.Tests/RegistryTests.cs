@@ -13,6 +13,10 @@ namespace ImprovedSetup.Tests
         {
             using (new ElmerixKey(RegistryConstants.InstitutionId, RegistryConstants.BaseUrl))
             {
+                Registry.LocalMachine.DeleteSubKeyTree(RegistryConstants.ElmerixRegistryRoot);
+                Assert.False(RegistryManager.RegistryManager.SaveInstitutionId("institution-7"));
+                Registry.LocalMachine.CreateSubKey(RegistryConstants.ElmerixRegistryRoot).Close();
+
                 Assert.True(RegistryManager.RegistryManager.SaveInstitutionId("institution-7"));
                 Assert.True(RegistryManager.RegistryManager.SaveBaseUrl("https://setup.test/"));
 
