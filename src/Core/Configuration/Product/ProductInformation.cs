@@ -62,12 +62,12 @@ namespace ImprovedSetup.Core.Configuration.Product
         private static int AssemblyMinorVersion = -1;
 
         /// <summary>
-        /// Parses the entry assembly file version once and caches it; the later calls return early
-        /// because the string is no longer null.
+        /// Parses the entry assembly file version and caches it; the later calls return early once
+        /// both values are parsed, and a failed parse throws again on each call.
         /// </summary>
         private static void CreateBuildVersion()
         {
-            if (AssemblyBuildVersion == null)
+            if (AssemblyMajorVersion < 0 || AssemblyMinorVersion < 0)
             {
                 // This assumes the entry assembly has an AssemblyFileVersionAttribute; without
                 // one, indexing [0] throws.
