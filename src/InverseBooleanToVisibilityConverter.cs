@@ -9,7 +9,7 @@ namespace ImprovedSetup
     /// <summary>
     /// Inverts a boolean to visibility converter.
     /// </summary>
-    public class InverseBooleanToVisibilityConverter : System.Windows.Data.IValueConverter
+    public class InverseBooleanToVisibilityConverter : IValueConverter
     {
       #region Constructors
       /// <summary>

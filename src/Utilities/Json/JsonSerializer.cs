@@ -38,7 +38,7 @@ namespace ImprovedSetup.Utilities.Json
 		  return Encoding.UTF8.GetBytes(json);
     }
 
-    public static byte[] Serialize(ImprovedSetup.Core.Common.Wrapper.DataRequest.JsonVersionRequest request)
+    public static byte[] Serialize(JsonVersionRequest request)
     {
       using (var memoryStream = new MemoryStream())
       {

@@ -98,7 +98,7 @@ namespace ImprovedSetup.Core.Configuration.Product
                 {
                     // Any parse error is rewrapped with the raw version string for diagnosis.
                     throw new ApplicationException("Failed to parse build version string " +
-                                                   AssemblyBuildVersion + ". Error: " + ex.Message); ;
+                                                   AssemblyBuildVersion + ". Error: " + ex.Message);
                 }
             }
         }
